@@ -9,7 +9,7 @@ public class ChoosenPlayer : MonoBehaviour
   
     public void OnClickPlayerChoose(string playerName)
     {
-        
+        GameManager.Instance.chosenAnimal = (GameManager.ChosenAnimal)System.Enum.Parse(typeof(GameManager.ChosenAnimal), playerName);
     }
 
     /// <summary>
