@@ -20,11 +20,10 @@ public class tk2dSprite : MonoBehaviour
 
 public class tk2dSpriteAnimator : MonoBehaviour
 {
-    public string defaultClip = "";
     public string currentClip;
     public bool Playing { get; private set; }
 
-    public void Play() { Play(defaultClip); }
+    public void Play() { Playing = true; }
 
     public void Play(string name)
     {

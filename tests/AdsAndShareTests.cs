@@ -28,6 +28,9 @@ public class AdsAndShareTests : GameTest
 
         loader.OnClickActiveCanvasLock();
         Assert.Equal("1 / 3 Video", label.text);
+        videos.HideVideoCountCanvas();
+        Assert.False(videos.gameObject.activeSelf);
+        loader.OnClickActiveCanvasLock();
         Assert.Equal(Color.white, label.color);
         videos.OnClickLoadRewardedVideo();
         Assert.Equal(NotAvailable, label.text);

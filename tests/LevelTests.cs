@@ -13,7 +13,8 @@ public class LevelTests : GameTest
         Text score = Score();
         DOTweenAnimation gameOver = GameOver();
         Game.oldPosClipFish = new Vector3(-2, -2);
-        m.Fish.AddComponent<tk2dSpriteAnimator>().Play("Tablet");
+        tk2dSpriteAnimator fish = m.Fish.AddComponent<tk2dSpriteAnimator>();
+        fish.Play("Tablet");
         m.FishSkeletonGerm.SetActive(false);
         m.FishTray.name = "TrayForFish";
         m.FishTray.AddComponent<Collider2D>();
@@ -30,7 +31,7 @@ public class LevelTests : GameTest
         Host.Run(1.9f);
         Assert.False(m.FishSkeletonGerm.activeSelf);
         Host.Run(0.1f);
-        Assert.True(m.Fish == null);
+        Assert.True(m.Fish == null && !fish.Playing);
         Assert.True(m.FishSkeletonGerm.activeSelf);
         Assert.True(trayAppear.isPlaying && clipAppear.isPlaying);
         Assert.NotNull(m.ClipForFish.GetComponent<DragLevelThree>());
@@ -73,7 +74,7 @@ public class LevelTests : GameTest
         error.yellowGermTxt = m.yellowGermCountText = Add<Text>("Canvas/YellowCount");
         error.greenGermTxt = m.redGermCountText = Add<Text>("Canvas/RedCount");
         error.blueGermTxt = m.blueGermCountText = Add<Text>("Canvas/BlueCount");
-        Game.oldPosYellowLeser = new Vector3(-1, -1);
+        Vector3[] homes = { Game.oldPosYellowLeser = new Vector3(-1, -1), Game.oldPosRedLaser = new Vector3(-2, -2), Game.oldPosBlueLaser = new Vector3(-3, -3) };
         GameObject[] lasers = { m.Yellow, m.Red, m.Blue };
         Text[] texts = { m.yellowGermCountText, m.redGermCountText, m.blueGermCountText };
         string[] doneSprites = { "lazer2.p", "Lazer-3", "lazer-1" };
@@ -95,6 +96,7 @@ public class LevelTests : GameTest
             tip.AddComponent<Collider2D>();
             tip.AddComponent<LaserCollider>();
             Host.Press(lasers[l]);
+            Host.Drag(lasers[l], new Vector3(3, 3));
             GameObject other = Collider("Germ");
             other.tag = lasers[(l + 1) % 3].name + "Germ";
             Host.Touch(tip, other);
@@ -110,7 +112,8 @@ public class LevelTests : GameTest
             Assert.Null(lasers[l].GetComponent<DragLevelLaser>());
             Assert.Equal(l, sprite.spriteId);
             Assert.Equal(l + 1, Game.KillGerms);
-            Host.Frame();
+            Host.Run(0.5f);
+            Assert.Equal(homes[l], lasers[l].transform.localPosition);
             Assert.Equal(l == 2, gameOver.isPlaying);
         }
     }
@@ -137,9 +140,12 @@ public class LevelTests : GameTest
         Assert.True(scaleUp.isPlaying);
         Host.Drag(m.Soap, new Vector3(5, 2));
         Assert.False(scaleUp.isPlaying);
+        Game.oldPosSoapLevelWash = new Vector3(-4, 0);
         Use(m.Soap, m.SoapBL, m.SoapTR);
         Assert.Null(m.Soap.GetComponent<DragLevelWash>());
         Assert.True(m.WatersuckerHint.activeSelf);
+        Host.Run(0.5f);
+        Assert.Equal(Game.oldPosSoapLevelWash, m.Soap.transform.localPosition);
         Host.Press(m.Watersucker);
         Host.Drag(m.Watersucker, new Vector3(2, 2));
         Assert.True(m.WaterParticleSystem.isPlaying && m.WaterAnimation.activeSelf);
