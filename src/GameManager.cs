@@ -43,11 +43,6 @@ public class GameManager : MonoBehaviour {
 	public int AdsToWatchCountToUnlockLevelCow = 3;
 
 	void Awake () {
-		if (Instance == null) {
-			Instance = this;
-			DontDestroyOnLoad (gameObject);
-		} else if (Instance != this) {
-			Destroy (gameObject);
-		}
+		MonoBehaviourUtility.KeepFirstInstance (ref Instance, this);
 	}
 }

@@ -11,4 +11,20 @@ public static class MonoBehaviourUtility {
 		}
 		return manager;
 	}
+
+	/// <summary>
+	/// Keeps the first instance across scene loads and destroys the object of any later one;
+	/// true when the candidate is the one kept.
+	/// </summary>
+	public static bool KeepFirstInstance<T> (ref T instance, T candidate) where T : MonoBehaviour {
+		if (instance == null) {
+			instance = candidate;
+			Object.DontDestroyOnLoad (candidate.gameObject);
+			return true;
+		}
+		if (instance != candidate) {
+			Object.Destroy (candidate.gameObject);
+		}
+		return false;
+	}
 }

@@ -9,12 +9,7 @@ public class ShowAds : MonoBehaviour {
 	public static ShowAds instance;
 
 	void Awake () {
-		if (instance == null) {
-			instance = this;
-			DontDestroyOnLoad (gameObject);
-		} else if (instance != this) {
-			Destroy (gameObject);
-		}
+		MonoBehaviourUtility.KeepFirstInstance (ref instance, this);
 	}
 
 	public void ShowInter () {

@@ -28,11 +28,7 @@ public class SoundManager : MonoBehaviour {
 	public AudioClip SheepSound;
 
 	void Awake () {
-		if (instance == null) {
-			instance = this;
-			DontDestroyOnLoad (gameObject);
-		} else if (instance != this) {
-			Destroy (gameObject);
+		if (!MonoBehaviourUtility.KeepFirstInstance (ref instance, this)) {
 			return;
 		}
 		AudioSource[] sources = GetComponents<AudioSource> ();
