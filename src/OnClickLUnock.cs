@@ -20,7 +20,7 @@ public class OnClickLUnock : MonoBehaviour
         if (!isClicked)
         {
             // The first press removes MagicCube and the second removes MagicCubeClip; the counter
-            // then resets to 1, so a third press removes MagicCube again.
+            // then resets to 0, so a third press removes MagicCube again.
             lockturn++;
             txtLoading.SetActive(true);
             txtAfterClickPlay.text = "Your ad is being loaded...";
@@ -29,13 +29,13 @@ public class OnClickLUnock : MonoBehaviour
 
             if (lockturn == 1)
             {
-                // Throws if the object is already gone, because Find returns null.
-                Destroy(GameObject.Find("MagicCube").gameObject);
+                // Find returns null once the object is gone, and Destroy then does nothing.
+                Destroy(GameObject.Find("MagicCube"));
             }
             else if (lockturn == 2)
             {
-                Destroy(GameObject.Find("MagicCubeClip").gameObject);
-                lockturn = 1;
+                Destroy(GameObject.Find("MagicCubeClip"));
+                lockturn = 0;
             }
 
             ShowAds.instance.ShowInter();

@@ -119,6 +119,12 @@ public class AdsAndShareTests : GameTest
         unlock.OnClickPlayButton();
         Assert.Null(GameObject.Find("MagicCubeClip"));
         Assert.Equal(2, HZInterstitialAd.shown);
+
+        Host.Run(0.5f);
+        unlock.OnClickPlayButton();
+        Assert.Equal(3, HZInterstitialAd.shown);
+        unlock.OnClickPlayButton();
+        Assert.Equal(3, HZInterstitialAd.shown);
     }
 
     [Fact]
