@@ -68,10 +68,10 @@ public class DragLevelTwo : MonoBehaviour
 
             // The child's position, not the parent's, is tested against the open rectangle between
             // BrushBL and BrushTR; a point exactly on an edge counts as outside.
-            if (gameObject.transform.GetChild(0).transform.position.x > ExampleManagerLevel2.sharedManager.BrushBL.transform.position.x &&
-                gameObject.transform.GetChild(0).transform.position.y > ExampleManagerLevel2.sharedManager.BrushBL.transform.position.y &&
-                gameObject.transform.GetChild(0).transform.position.x < ExampleManagerLevel2.sharedManager.BrushTR.transform.position.x &&
-                gameObject.transform.GetChild(0).transform.position.y < ExampleManagerLevel2.sharedManager.BrushTR.transform.position.y  )
+            if (gameObject.transform.GetChild(0).position.x > ExampleManagerLevel2.sharedManager.BrushBL.transform.position.x &&
+                gameObject.transform.GetChild(0).position.y > ExampleManagerLevel2.sharedManager.BrushBL.transform.position.y &&
+                gameObject.transform.GetChild(0).position.x < ExampleManagerLevel2.sharedManager.BrushTR.transform.position.x &&
+                gameObject.transform.GetChild(0).position.y < ExampleManagerLevel2.sharedManager.BrushTR.transform.position.y  )
             {
                 // Inside the area the sound and fade play; leaving it stops the sound and pauses
                 // the fade, so progress is kept between passes.

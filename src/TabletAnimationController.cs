@@ -20,7 +20,7 @@ public class TabletAnimationController : MonoBehaviour {
         Debug.Log("StopTabletAnimation");
         ExampleManagerLevel3.sharedManager.FishSkeletonGerm.SetActive(true);
         // The fish is destroyed, so later reads of the Fish field find a destroyed object.
-        Destroy(ExampleManagerLevel3.sharedManager.Fish.gameObject);
+        Destroy(ExampleManagerLevel3.sharedManager.Fish);
 
 
         ExampleManagerLevel3.sharedManager.FishTray.GetComponent<DOTweenAnimation>().DOPlayById("TrayAppear");

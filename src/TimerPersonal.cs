@@ -8,7 +8,7 @@ public class TimerPersonal : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The text is found by child path and overwrites any value assigned in the inspector.
-		txtTimer = this.gameObject.transform.FindChild ("Panel/TimerBackground/Timer/TimerText").transform.gameObject.GetComponent<Text> ();
+		txtTimer = this.gameObject.transform.FindChild ("Panel/TimerBackground/Timer/TimerText").GetComponent<Text> ();
 	}
 	
 	// Update is called once per frame
