@@ -94,10 +94,8 @@ public class VideoCountCanvasScript : MonoBehaviour {
         }
         else
         {
-            {
-                txtVideos.color = Color.red;
-                txtVideos.text = "Unfortunately, video is not available at the moment try again, later.";
-            }
+            txtVideos.color = Color.red;
+            txtVideos.text = "Unfortunately, video is not available at the moment try again, later.";
         }
 
         // Fetches the next ad whether or not one was shown, so a later click can find one ready.

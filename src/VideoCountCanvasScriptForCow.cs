@@ -84,10 +84,8 @@ public class VideoCountCanvasScriptForCow : MonoBehaviour {
         }
         else
         {
-            {
-                txtVideos.color = Color.red;
-                txtVideos.text = "Unfortunately, video is not available at the moment try again, later.";
-            }
+            txtVideos.color = Color.red;
+            txtVideos.text = "Unfortunately, video is not available at the moment try again, later.";
         }
 
         // Always fetches so the next click has a chance of a ready ad.
